@@ -259,9 +259,10 @@ namespace IPAHelper
         /// </summary>
         private List<ZipEntry> EntriesNamed(IEnumerable<object> names)
         {
+            string[] prefixes = names.OfType<string>().ToArray();
             return zip.Entries.Where(entry => entry.FileName.StartsWith(appDir) && entry.FileName.EndsWith(".png")
                 && entry.FileName.IndexOf('/', appDir.Length) < 0
-                && names.OfType<string>().Any(name => entry.FileName.Substring(appDir.Length).StartsWith(name))).ToList();
+                && prefixes.Any(name => entry.FileName.Substring(appDir.Length).StartsWith(name))).ToList();
         }
 
         private static MemoryStream Extract(ZipEntry entry)
