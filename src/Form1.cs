@@ -103,6 +103,7 @@ namespace IPAHelper
 
                         MemoryStream maxIconSt = new MemoryStream();
                         maxItem.Extract(maxIconSt);
+                        maxIconSt.Position = 0;
                         // App packages often hold icons as crushed PNGs that Bitmap cannot read,
                         // so the icon is decrushed into a plain PNG stream first.
                         if (PNGDecrusher.CanDecrush(maxIconSt))
@@ -165,6 +166,21 @@ namespace IPAHelper
             }
         }
 
+        /// <summary>
+        /// Reads a picked image file, or returns null when it is not a readable image.
+        /// </summary>
+        private static Bitmap ReadBitmap(string fileName)
+        {
+            try
+            {
+                return new Bitmap(fileName);
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+        }
+
         private void btnOpenIcon_Click(object sender, EventArgs e)
         {
             OpenFileDialog openFileDialog = new OpenFileDialog()
@@ -173,7 +189,7 @@ namespace IPAHelper
             };
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                Bitmap iconObj = new Bitmap(openFileDialog.FileName);
+                Bitmap iconObj = ReadBitmap(openFileDialog.FileName);
                 if (iconObj == null)
                 {
                     MessageBox.Show("读取Icon文件失败!");
@@ -196,7 +212,7 @@ namespace IPAHelper
             };
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                Bitmap splashObj = new Bitmap(openFileDialog.FileName);
+                Bitmap splashObj = ReadBitmap(openFileDialog.FileName);
                 if (splashObj == null)
                 {
                     MessageBox.Show("读取Splash文件失败!");
@@ -348,7 +364,7 @@ namespace IPAHelper
             };
             if (openFileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
-                Bitmap cornerObj = new Bitmap(openFileDialog.FileName);
+                Bitmap cornerObj = ReadBitmap(openFileDialog.FileName);
                 if (cornerObj == null)
                 {
                     MessageBox.Show("读取角标文件失败!");
@@ -362,7 +378,10 @@ namespace IPAHelper
                     int newWidth = iconPic.Image.Width;
                     int newHeight = iconPic.Image.Height;
 
-                    cornerObj = new Bitmap(cornerObj, new System.Drawing.Size(newWidth, newHeight));
+                    // The badge file is released once it is scaled.
+                    Bitmap cornerFile = cornerObj;
+                    cornerObj = new Bitmap(cornerFile, new System.Drawing.Size(newWidth, newHeight));
+                    cornerFile.Dispose();
 
                     // The icon is copied at its own size so the merge does not draw onto the image
                     // the PictureBox still shows.
@@ -374,6 +393,9 @@ namespace IPAHelper
                     g.Flush();
                     g.DrawImage(cornerObj, 0, 0);
                     g.Flush();
+                    g.Dispose();
+                    oldIcon.Dispose();
+                    cornerObj.Dispose();
                     iconPic.Image = mergeIcon;
                 }
                 else
